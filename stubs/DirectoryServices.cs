@@ -16,7 +16,7 @@ namespace System.DirectoryServices
 
         public string Path { get; private set; }
 
-        public PropertyCollection Properties => new PropertyCollection { Node = node };
+        public PropertyCollection Properties => new PropertyCollection { node = node };
 
         public IEnumerable<DirectoryEntry> Children
         {
@@ -37,9 +37,9 @@ namespace System.DirectoryServices
 
     public class PropertyCollection
     {
-        internal XElement Node;
+        internal XElement node;
 
-        public PropertyValueCollection this[string name] => new PropertyValueCollection { Value = (string)Node.Attribute(name) };
+        public PropertyValueCollection this[string name] => new PropertyValueCollection { Value = (string)node.Attribute(name) };
     }
 
     public class PropertyValueCollection
