@@ -13,8 +13,9 @@ namespace ExistingWebSites
             List<string> myWebSiteList = new List<string>();
             try
             {
-                DirectoryEntry IISRoot = new DirectoryEntry("IIS://localhost/W3SVC");
+                using (DirectoryEntry IISRoot = new DirectoryEntry("IIS://localhost/W3SVC"))
                 foreach (DirectoryEntry IISSite in IISRoot.Children)
+                using (IISSite)
                 {
                     PropertyCollection IISProperty = IISSite.Properties;
                     if (IISProperty["ServerComment"] != null && null != IISProperty["ServerComment"].Value)
@@ -47,8 +48,9 @@ namespace ExistingWebSites
                 // matches; a null argument throws and ends up in the message box.
                 serverComment = serverComment.Split('\0')[0];
 
-                DirectoryEntry ds = new DirectoryEntry("IIS://localhost/W3SVC");
+                using (DirectoryEntry ds = new DirectoryEntry("IIS://localhost/W3SVC"))
                 foreach (DirectoryEntry IISSiteA in ds.Children)
+                using (IISSiteA)
                 {
                     PropertyCollection IISPropertyA = IISSiteA.Properties;
                     if (IISPropertyA["ServerComment"] != null && null != IISPropertyA["ServerComment"].Value)

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 
 namespace System.DirectoryServices
 {
-    public class DirectoryEntry
+    public class DirectoryEntry : ComponentModel.Component
     {
         private XElement node;
 
