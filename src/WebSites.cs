@@ -48,19 +48,19 @@ namespace ExistingWebSites
                 // matches; a null argument throws and ends up in the message box.
                 serverComment = serverComment.Split('\0')[0];
 
-                using (DirectoryEntry ds = new DirectoryEntry("IIS://localhost/W3SVC"))
-                foreach (DirectoryEntry IISSiteA in ds.Children)
-                using (IISSiteA)
+                using (DirectoryEntry IISRoot = new DirectoryEntry("IIS://localhost/W3SVC"))
+                foreach (DirectoryEntry IISSite in IISRoot.Children)
+                using (IISSite)
                 {
-                    PropertyCollection IISPropertyA = IISSiteA.Properties;
-                    if (IISPropertyA["ServerComment"] != null && null != IISPropertyA["ServerComment"].Value)
+                    PropertyCollection IISProperty = IISSite.Properties;
+                    if (IISProperty["ServerComment"] != null && null != IISProperty["ServerComment"].Value)
                     {
-                        if (IISPropertyA["ServerComment"].Value.ToString().Equals(serverComment, StringComparison.OrdinalIgnoreCase))
+                        if (IISProperty["ServerComment"].Value.ToString().Equals(serverComment, StringComparison.OrdinalIgnoreCase))
                         {
                             // The site identifier is the last path segment, e.g. a path ending
                             // "/W3SVC/3" yields "3"; a non-numeric child such as a filter node
                             // throws only if its comment matches.
-                            string valu = IISSiteA.Path.Substring(IISSiteA.Path.LastIndexOf("/") + 1);
+                            string valu = IISSite.Path.Substring(IISSite.Path.LastIndexOf("/") + 1);
                             
                             return Convert.ToInt32(valu);
                         }
