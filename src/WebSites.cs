@@ -60,9 +60,7 @@ namespace ExistingWebSites
                             // The site identifier is the last path segment, e.g. a path ending
                             // "/W3SVC/3" yields "3"; a non-numeric child such as a filter node
                             // throws only if its comment matches.
-                            string valu = IISSite.Path.Substring(IISSite.Path.LastIndexOf("/") + 1);
-                            
-                            return Convert.ToInt32(valu);
+                            return Convert.ToInt32(IISSite.Path.Substring(IISSite.Path.LastIndexOf("/") + 1));
                         }
                     }
                 }
